@@ -88,6 +88,30 @@ namespace COMServerLib
 		{
 			m_ConnectionPointContainer = (IConnectionPointContainer) container;
 		}
+		event ICompletedEvents_CompletedEventHandler ICompletedEvents_Event.Completed
+		{
+			add { add_Completed(value); }
+			remove { remove_Completed(value); }
+		}
+		public void Finalize()
+		{
+			System.Threading.Monitor.Enter(this);
+			try
+			{
+				if (m_ConnectionPoint != null)
+				{
+					foreach (ICompletedEvents_SinkHelper tmp in m_aEventSinkHelpers)
+					{
+						m_ConnectionPoint.Unadvise(tmp.m_dwCookie);
+					}
+					Marshal.ReleaseComObject(m_ConnectionPoint);
+				}
+			}
+			finally
+			{
+				System.Threading.Monitor.Exit(this);
+			}
+		}
 		public void Dispose()
 		{
 			this.Finalize();

@@ -23,5 +23,7 @@ namespace Dorbevel.GarneVex.COMInterop.Server
 
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		public virtual extern int Sub([In] int val1, [In] int val2);
+
+		public virtual extern event ICompletedEvents_CompletedEventHandler Completed;
 	}
 }
