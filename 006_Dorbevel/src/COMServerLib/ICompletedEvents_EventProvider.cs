@@ -11,10 +11,8 @@ namespace COMServerLib
 		private IConnectionPoint m_ConnectionPoint;
 		private void Init()
 		{
-			IConnectionPoint tmp = null;
-			Guid tmp2 = new Guid(new byte[] {43, 16, 255, 92, 97, 9, 198, 78, 139, 180, 117, 154, 58, 182, 239, 72});
-			m_ConnectionPointContainer.FindConnectionPoint(ref tmp2, out tmp);
-			m_ConnectionPoint = (IConnectionPoint) tmp;
+			Guid eventInterfaceId = typeof(ICompletedEvents).GUID;
+			m_ConnectionPointContainer.FindConnectionPoint(ref eventInterfaceId, out m_ConnectionPoint);
 			m_aEventSinkHelpers = new System.Collections.ArrayList();
 		}
 		public void add_Completed(ICompletedEvents_CompletedEventHandler handler)
@@ -28,13 +26,11 @@ namespace COMServerLib
 				{
 					this.Init();
 				}
-				ICompletedEvents_SinkHelper tmp = new ICompletedEvents_SinkHelper();
-				int tmp2 = (int) 0;
-				m_ConnectionPoint.Advise(tmp, out tmp2);
+				ICompletedEvents_SinkHelper sinkHelper = new ICompletedEvents_SinkHelper();
 				// The cookie from Advise is kept so remove_Completed can pass it to Unadvise.
-				tmp.m_dwCookie = tmp2;
-				tmp.m_CompletedDelegate = handler;
-				m_aEventSinkHelpers.Add(tmp);
+				m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
+				sinkHelper.m_CompletedDelegate = handler;
+				m_aEventSinkHelpers.Add(sinkHelper);
 			}
 			finally
 			{
@@ -48,23 +44,23 @@ namespace COMServerLib
 			{
 				if (m_aEventSinkHelpers != null)
 				{
-					int tmp = (int) m_aEventSinkHelpers.Count;
-					int tmp2 = 0;
-					if (0 < tmp)
+					int count = m_aEventSinkHelpers.Count;
+					int index = 0;
+					if (0 < count)
 					{
 						do
 						{
-							ICompletedEvents_SinkHelper tmp3 = (ICompletedEvents_SinkHelper) m_aEventSinkHelpers[tmp2];
+							ICompletedEvents_SinkHelper sinkHelper = (ICompletedEvents_SinkHelper) m_aEventSinkHelpers[index];
 							// Only the first matching sink is removed, so a handler added twice
 							// needs two removals.
-							if (tmp3.m_CompletedDelegate != null && tmp3.m_CompletedDelegate.Equals(handler))
+							if (sinkHelper.m_CompletedDelegate != null && sinkHelper.m_CompletedDelegate.Equals(handler))
 							{
-								m_aEventSinkHelpers.RemoveAt(tmp2);
-								m_ConnectionPoint.Unadvise(tmp3.m_dwCookie);
-								// tmp is the count taken before RemoveAt, so only removing the
+								m_aEventSinkHelpers.RemoveAt(index);
+								m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+								// count is taken before RemoveAt, so only removing the
 								// last sink releases the connection point and nulls both fields;
 								// the next add then runs Init again.
-								if (tmp > 1)
+								if (count > 1)
 								{
 									break;
 								}
@@ -73,9 +69,9 @@ namespace COMServerLib
 								m_aEventSinkHelpers = null;
 								break;
 							}
-							tmp2++;
+							index++;
 						}
-						while (tmp2 < tmp);
+						while (index < count);
 					}
 				}
 			}
@@ -100,9 +96,9 @@ namespace COMServerLib
 			{
 				if (m_ConnectionPoint != null)
 				{
-					foreach (ICompletedEvents_SinkHelper tmp in m_aEventSinkHelpers)
+					foreach (ICompletedEvents_SinkHelper sinkHelper in m_aEventSinkHelpers)
 					{
-						m_ConnectionPoint.Unadvise(tmp.m_dwCookie);
+						m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 					}
 					Marshal.ReleaseComObject(m_ConnectionPoint);
 				}
