@@ -8,20 +8,19 @@ namespace COMServerLib
 	/// </summary>
 	[System.Runtime.InteropServices.ClassInterface(System.Runtime.InteropServices.ClassInterfaceType.None)]
 	[System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden)]
-	public sealed class ICompletedEvents_SinkHelper : Dorbevel.GarneVex.COMInterop.Server.ICompletedEvents
+	public sealed class ICompletedEvents_SinkHelper : ICompletedEvents
 	{
 		public int m_dwCookie;
-		public Dorbevel.GarneVex.COMInterop.Server.ICompletedEvents_CompletedEventHandler m_CompletedDelegate;
+		public ICompletedEvents_CompletedEventHandler m_CompletedDelegate;
 
 		public void Completed()
 		{
 			// Copied to a local so the null check and the call see the same delegate; with none
 			// attached the call does nothing.
-			Dorbevel.GarneVex.COMInterop.Server.ICompletedEvents_CompletedEventHandler completedHandler = this.m_CompletedDelegate;
+			ICompletedEvents_CompletedEventHandler completedHandler = this.m_CompletedDelegate;
 			if (completedHandler != null)
 			{
 				completedHandler.Invoke();
-				return;
 			}
 		}
 
