@@ -13,9 +13,8 @@ namespace AppSupport
         {
             // Reading the clock once keeps the date and time parts consistent across midnight.
             DateTime now = DateTime.Now;
-            string listToReturn = "This is the current date and time: "
+            return "This is the current date and time: "
                 + now.ToLongDateString() + " " + now.ToLongTimeString();
-            return listToReturn;
         }
     }
 }
